@@ -1,0 +1,78 @@
+namespace QuataBex.NetWork
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Net;
+    using System.Text;
+
+    /// <summary>
+    /// 数据交互类型设计为 application/x-www-form-urlencoded 类型
+    /// </summary>
+    internal static class HttpRequest
+    {
+        internal static string HttpGet(string api)
+        {
+            HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create("http://game-server.example/" + api);
+            webRequest.Method = "GET";
+            webRequest.ContentType = "text/html;charset=UTF-8";
+
+            HttpWebResponse webResponse;
+            try
+            {
+                webResponse = (HttpWebResponse)webRequest.GetResponse();
+            }
+            catch (WebException httpWebRequest)
+            {
+                webResponse = httpWebRequest.Response as HttpWebResponse;
+            }
+            Stream httpWebRequesten = webResponse.GetResponseStream();
+            StreamReader streamReader = new StreamReader(httpWebRequesten, Encoding.UTF8);
+            string userData = streamReader.ReadToEnd();
+            streamReader.Close();
+            httpWebRequesten.Close();
+            return userData;
+        }
+
+        internal static string HttpPost(string api, string value)
+        {
+            String postUrl = "http://game-server.example/" + api;
+            string result = "";
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(postUrl);
+
+            request.Method = "POST";
+            request.ContentType = "application/x-www-form-urlencoded";
+
+
+            byte[] bytes = Encoding.UTF8.GetBytes(value);
+            request.ContentLength = bytes.Length;
+            using (Stream writeStream = request.GetRequestStream())
+            {
+                writeStream.Write(bytes, 0, bytes.Length);
+                writeStream.Close();
+            }
+
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException httpWebRequest)
+            {
+                response = httpWebRequest.Response as HttpWebResponse;
+            }
+
+            using (StreamReader readStream = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                result = readStream.ReadToEnd();
+            }
+
+            return result;
+        }
+
+        internal static string HttpPost(string api, Dictionary<string, string> value)
+        {
+            return HttpPost(api, HttpUtil.DictToPostStr(value));
+        }
+    }
+}
