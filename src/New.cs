@@ -229,8 +229,7 @@ public class New : MonoBehaviour
     {
         color = Instantiate(colorper);
         color.GetComponent<Image>().sprite = ColorSprites[test];
-        // Reparents this component's own object, not the new color object.
-        transform.SetParent(foodHolder, false);
+        color.transform.SetParent(foodHolder, false);
         int x = 45;
         int y = 20;
         // Placed at local position (1350, 600) from 45 × 30 and 20 × 30.

@@ -70,6 +70,7 @@ Error_TextHint;
 
 	// Use this for initialization
 	void Start () {
+        MonoSingleton<RequestManager>.Instance.Init();
         ChangePanel(Panel_Login);
 	}
 	

@@ -275,6 +275,7 @@ public class massage : MonoBehaviour
         // The upper bound of Range is exclusive, so indexs runs from 0 to foodSprites.Length - 1;
         // massageSprites must have at least as many entries.
         indexs = UnityEngine.Random.Range(0,FoodMaker.Instance.foodSprites.Length);
+        FoodMaker.Instance.j = indexs;
         massages = Instantiate(massagePrefab);
         massages.GetComponent<Image>().sprite = massageSprites[indexs];
         // Passing false keeps the prefab's local layout instead of preserving its world position

@@ -11,9 +11,14 @@ namespace QuataBex.NetWork
     /// </summary>
     internal static class HttpRequest
     {
+        /// <summary>
+        /// 服务器地址：环境变量 GAME_SERVER，默认为正式服务器
+        /// </summary>
+        private static readonly string server = Environment.GetEnvironmentVariable("GAME_SERVER") ?? "http://game-server.example/";
+
         internal static string HttpGet(string api)
         {
-            HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create("http://game-server.example/" + api);
+            HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(server + api);
             webRequest.Method = "GET";
             webRequest.ContentType = "text/html;charset=UTF-8";
 
@@ -36,7 +41,7 @@ namespace QuataBex.NetWork
 
         internal static string HttpPost(string api, string value)
         {
-            String postUrl = "http://game-server.example/" + api;
+            String postUrl = server + api;
             string result = "";
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(postUrl);
 

@@ -41,37 +41,37 @@ namespace QuataBex.NetWork
 
         internal void SaveLoginData()
         {
-            string value = AES.AESEncryptor(JsonConvert.SerializeObject(LoginData), "LOGIN_DATA_AES_KEY_PLACEHOLDER");
+            string value = AES.AESEncryptor(JsonConvert.SerializeObject(LoginData), "9yhbQ78NdZHlXI/n048lbg7czoQ6AKUjzukWFqLABAk=");
             PersistenceUtils.Save("1C31B577726F8F92", value);
         }
 
         internal void LoadLoginData()
         {
-            string value = AES.AESDecryptor(PersistenceUtils.Load<string>("1C31B577726F8F92"), "LOGIN_DATA_AES_KEY_PLACEHOLDER");
+            string value = AES.AESDecryptor(PersistenceUtils.Load<string>("1C31B577726F8F92"), "9yhbQ78NdZHlXI/n048lbg7czoQ6AKUjzukWFqLABAk=");
             LoginData = JsonConvert.DeserializeObject<LoginData>(value);
         }
 
         internal void SaveUserData()
         {
-            string value = AES.AESEncryptor(JsonConvert.SerializeObject(UserData), "USER_DATA_AES_KEY_PLACEHOLDER");
+            string value = AES.AESEncryptor(JsonConvert.SerializeObject(UserData), "AFF97n4Tt+Aj4fSDrYqAh0co6bHToqVWI5evi5ZkBNI=");
             PersistenceUtils.Save(LoginData.UserId, value);
         }
 
         internal void LoadUserData()
         {
-            string value = AES.AESDecryptor(PersistenceUtils.Load<string>(LoginData.UserId), "USER_DATA_AES_KEY_PLACEHOLDER");
+            string value = AES.AESDecryptor(PersistenceUtils.Load<string>(LoginData.UserId), "AFF97n4Tt+Aj4fSDrYqAh0co6bHToqVWI5evi5ZkBNI=");
             UserData = JsonConvert.DeserializeObject<UserData>(value);
         }
 
         internal void SaveAuth()
         {
-            string value = AES.AESEncryptor(JsonConvert.SerializeObject(Auth), "AUTH_AES_KEY_PLACEHOLDER");
+            string value = AES.AESEncryptor(JsonConvert.SerializeObject(Auth), "rVa4/qu8jeNeZ+FiVQGcV91crFUTDoqZu//otNE+UuU=");
             PersistenceUtils.Save("449C54959C03C3D0", value);
         }
 
         internal void LoadAuth()
         {
-            string value = AES.AESDecryptor(PersistenceUtils.Load<string>("449C54959C03C3D0"), "AUTH_AES_KEY_PLACEHOLDER");
+            string value = AES.AESDecryptor(PersistenceUtils.Load<string>("449C54959C03C3D0"), "rVa4/qu8jeNeZ+FiVQGcV91crFUTDoqZu//otNE+UuU=");
             Auth = JsonConvert.DeserializeObject<Dictionary<string, LoginParams>>(value);
         }
     }
