@@ -81,14 +81,15 @@ public static class Scenes
 
     public static RankListPanel Leaderboard()
     {
-        Make<Resolution>("Main Camera").gameObject.AddComponent<Camera>();
+        GameObject camera = Make<Resolution>("Main Camera").gameObject;
+        camera.AddComponent<Camera>();
         RankListPanel panel = Make<RankListPanel>("Panel_排行榜");
         panel.openButton = Make<Button>("openButton");
         panel.rankParent = Make<Rank_Position>("Content", panel.transform).transform;
         panel.rankItemTemplete = Make<RankItem>("RankItem");
         foreach (string child in new[] { "排名", "昵称", "分数" })
             Make<Text>(child, panel.rankItemTemplete.transform);
-        foreach (GameObject gameObject in new[] { GameObject.Find("Main Camera"), panel.rankParent.gameObject, panel.gameObject })
+        foreach (GameObject gameObject in new[] { camera, panel.rankParent.gameObject, panel.gameObject })
             gameObject.SendMessage("Start");
         return panel;
     }
