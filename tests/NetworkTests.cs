@@ -1,4 +1,8 @@
+using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Loader;
 using QuataBex.NetWork;
 using ToastPlugin;
 using Xunit;
@@ -28,6 +32,8 @@ public class NetworkTests
         Assert.Equal("80", rankList[rank - 1].Score);
         Assert.True(rank > rankList.FindIndex(u => u.UserName == "best") + 1);
         Assert.Equal(rank, requests.GetRankNum());
+        Assert.True(requests.UpdateUserName("a+b&c=d%"));
+        Assert.Equal("a+b&c=d%", requests.GetUsername());
     }
 
     [Fact]
@@ -42,6 +48,7 @@ public class NetworkTests
             Assert.Equal("神秘用户", requests.GetUsername());
             Assert.Equal(int.MinValue, requests.GetGoldNumber());
             Assert.False(requests.UpdateRankList("5"));
+            Assert.False(requests.UpdateGoldNumber(1));
             Assert.Empty(requests.GetRankList());
         });
 
@@ -49,6 +56,36 @@ public class NetworkTests
         Assert.Contains("[ErrorOnGetUsername]", log);
         Assert.Contains("[GetGoldNumberRequest]", log);
         Assert.Contains("[ErrorOnGetRankList]", log);
+        Assert.Contains("[ErrorOnUpdateGoldNumber]", log);
+    }
+
+    [Fact]
+    public void AnUnreachableServerGivesARefusalNotACrash()
+    {
+        Game.LoggedIn();
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string server = Environment.GetEnvironmentVariable("GAME_SERVER");
+        Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/");
+        probe.Stop();
+        try
+        {
+            // A new start of a second copy of the scripts, which reads GAME_SERVER anew.
+            Type manager = new AssemblyLoadContext("offline").LoadFromAssemblyPath(typeof(RequestManager).Assembly.Location).GetType(typeof(RequestManager).FullName);
+            dynamic offline = manager.BaseType.GetProperty("Instance").GetValue(null);
+            offline.Init();
+            string log = Game.Log(() =>
+            {
+                Assert.False(offline.Login("ab12", "abc123"));
+                Assert.Equal("神秘用户", offline.GetUsername());
+            });
+            Assert.Contains("[ErrorOnLogin]\tCode=UnknownError", log);
+            Assert.Contains("[ErrorOnGetUsername]\tCode=UnknownError", log);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER", server);
+        }
     }
 
     [Fact]

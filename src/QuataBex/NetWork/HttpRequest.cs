@@ -5,6 +5,7 @@ namespace QuataBex.NetWork
     using System.IO;
     using System.Net;
     using System.Text;
+    using Newtonsoft.Json.Linq;
 
     /// <summary>
     /// 数据交互类型设计为 application/x-www-form-urlencoded 类型
@@ -30,6 +31,9 @@ namespace QuataBex.NetWork
             catch (WebException httpWebRequest)
             {
                 webResponse = httpWebRequest.Response as HttpWebResponse;
+                // 连接失败、超时等没有响应时，返回失败结果
+                if (webResponse == null)
+                    return new JObject { { "code", httpWebRequest.Status.ToString() }, { "msg", httpWebRequest.Message } }.ToString();
             }
             Stream httpWebRequesten = webResponse.GetResponseStream();
             StreamReader streamReader = new StreamReader(httpWebRequesten, Encoding.UTF8);
@@ -65,6 +69,9 @@ namespace QuataBex.NetWork
             catch (WebException httpWebRequest)
             {
                 response = httpWebRequest.Response as HttpWebResponse;
+                // 连接失败、超时等没有响应时，返回失败结果
+                if (response == null)
+                    return new JObject { { "code", httpWebRequest.Status.ToString() }, { "msg", httpWebRequest.Message } }.ToString();
             }
 
             using (StreamReader readStream = new StreamReader(response.GetResponseStream(), Encoding.UTF8))

@@ -1,5 +1,6 @@
 namespace QuataBex.NetWork
 {
+    using System;
     using System.Collections.Generic;
     using System.Text;
     using Newtonsoft.Json.Linq;
@@ -14,7 +15,7 @@ namespace QuataBex.NetWork
             {
                 if (step > 0)
                     stringBuilder.Append("&");
-                stringBuilder.AppendFormat("{0}={1}", v.Key, v.Value);
+                stringBuilder.AppendFormat("{0}={1}", Uri.EscapeDataString(v.Key), Uri.EscapeDataString(v.Value));
                 step++;
             }
             return stringBuilder.ToString();

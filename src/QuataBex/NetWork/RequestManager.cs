@@ -105,8 +105,7 @@ namespace QuataBex.NetWork
         /// <returns>成功（True）| 失败（False）</returns>
         public bool UpdateGoldNumber(int goldNumberChange)
         {
-            Singleton<UpdateGoldNumberRequest>.Instance.UpdateGoldNumber(goldNumberChange);
-            return true;
+            return Singleton<UpdateGoldNumberRequest>.Instance.UpdateGoldNumber(goldNumberChange);
         }
 
         public int GetGoldNumber()
