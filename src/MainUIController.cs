@@ -116,7 +116,7 @@ public class MainUIController : MonoBehaviour
                 break;
             case 12:
                 msgText.text = "蓝色三角形";
-                msg2Text.text = "Blue Rectangle";
+                msg2Text.text = "Blue Triangle";
                 break;
             case 13:
                 msgText.text = "蓝色星星";

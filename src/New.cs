@@ -146,7 +146,8 @@ public class New : MonoBehaviour
     }
 
     /// <summary>
-    /// Steps forward and wraps from 9 back to 0; re-arms read so the new color is spoken.
+    /// Steps forward and wraps from 9 back to 0; re-arms read so the new color is spoken, and shows
+    /// its sprite.
     /// </summary>
     public void chanage()
     {
@@ -160,6 +161,7 @@ public class New : MonoBehaviour
             test = 0; 
             read = true;
         }
+        color.GetComponent<Image>().sprite = ColorSprites[test];
 
 
     }
@@ -178,6 +180,7 @@ public class New : MonoBehaviour
             test = 9; 
             read = true;
         }
+        color.GetComponent<Image>().sprite = ColorSprites[test];
 
     }
     /// <summary>
@@ -222,8 +225,8 @@ public class New : MonoBehaviour
     }
     #endregion
     /// <summary>
-    /// Called once from Start, so the sprite shows ColorSprites[test] as it was then; later steps
-    /// change the labels and audio but not this image.
+    /// Called once from Start: shows ColorSprites[test]; chanage and Bechanage change the sprite
+    /// after that.
     /// </summary>
     public void getColor()
     {

@@ -52,15 +52,15 @@ max)
 1);
         }
 
-        // Stored as "name+score" joined by "|", e.g. "a+90|b+70"; names must not contain '+' or
-        // '|'.
+        // Stored as "name+score" joined by "|", e.g. "a+90|b+70"; '%', '+' and '|' in names are
+        // escaped.
         string rankStr = "";
         for (int i = 0; i <
 
 allRankInfoList.Count; i++)
         {
             string oneInfo = "";
-            oneInfo += allRankInfoList[i].UserName;
+            oneInfo += allRankInfoList[i].UserName.Replace("%", "%25").Replace("+", "%2B").Replace("|", "%7C");
             oneInfo += "+";
             oneInfo +=
 
@@ -105,7 +105,7 @@ strArray.Length; i++)
             {
                 string[] singleRankInfoArray = strArray[i].Split('+');
                 RankInfo rankInfo = new RankInfo();
-                rankInfo.UserName = singleRankInfoArray[0];
+                rankInfo.UserName = Uri.UnescapeDataString(singleRankInfoArray[0]);
                 // Throws if the score field is not an integer.
                 rankInfo.Score = int.Parse(singleRankInfoArray[1]);
                 allRankInfoList.Add(rankInfo);

@@ -47,6 +47,9 @@ public class GameTests
         game.GetComponent<massage>().indexs = 17;
         game.SendMessage("Update");
         Assert.Equal("蓝色圆形", ui.msgText.text);
+        game.GetComponent<massage>().indexs = 12;
+        game.SendMessage("Update");
+        Assert.Equal("蓝色三角形 Blue Triangle", ui.msgText.text + " " + ui.msg2Text.text);
 
         ui.UpdateUI();
         ui.UpdateUI();

@@ -31,6 +31,7 @@ public class ScreenTests
             viewer.Audios();
         });
         Assert.Equal("白色 White", viewer.Colorch.text + " " + viewer.ColorEng.text);
+        Assert.Same(viewer.ColorSprites[9], viewer.color.GetComponent<Image>().sprite);
         Assert.Equal(2, log.Split('\n').Count(line => line.StartsWith("PlayClipAtPoint Listen10")));
 
         viewer.chanage();
@@ -69,6 +70,8 @@ public class ScreenTests
         Assert.Equal(3, ranks[49].Score);
         Assert.StartsWith("top+100|p51+51|p50+50|", PlayerPrefs.GetString("zhuiguang_RankInfo"));
         Assert.EndsWith("|p3+3", PlayerPrefs.GetString("zhuiguang_RankInfo"));
+        RankManager.Instance.SaveRankInfo("a+b|c%", 200);
+        Assert.Equal("a+b|c%", RankManager.Instance.GetRankInfo()[0].UserName);
     }
 
     [Fact]
