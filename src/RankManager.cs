@@ -6,9 +6,7 @@ using System;
 /// Lazily created single instance. Every save and read reparses PlayerPrefs, so the list always
 /// matches the stored string.
 /// </summary>
-public class 
-
-RankManager {
+public class RankManager {
 
     static RankManager _instance;
     public static RankManager Instance
@@ -24,9 +22,7 @@ RankManager {
     }
     List<RankInfo> allRankInfoList;
     int max=50;//最多可以显示50条记录
-    public void 
-
-SaveRankInfo(string name, int score)
+    public void SaveRankInfo(string name, int score)
     {
 
         // Reloaded first so the new entry joins what is stored now.
@@ -43,32 +39,22 @@ SaveRankInfo(string name, int score)
 
         // Sorted highest first and only one entry is added per call, so dropping the last keeps at
         // most 50.
-        if (allRankInfoList.Count > 
-
-max)
+        if (allRankInfoList.Count > max)
         {
-            allRankInfoList.RemoveAt(allRankInfoList.Count -
-
-1);
+            allRankInfoList.RemoveAt(allRankInfoList.Count - 1);
         }
 
         // Stored as "name+score" joined by "|", e.g. "a+90|b+70"; '%', '+' and '|' in names are
         // escaped.
         string rankStr = "";
-        for (int i = 0; i <
-
-allRankInfoList.Count; i++)
+        for (int i = 0; i < allRankInfoList.Count; i++)
         {
             string oneInfo = "";
             oneInfo += allRankInfoList[i].UserName.Replace("%", "%25").Replace("+", "%2B").Replace("|", "%7C");
             oneInfo += "+";
-            oneInfo +=
+            oneInfo += allRankInfoList[i].Score;
 
-allRankInfoList[i].Score;
-
-            if (i != allRankInfoList.Count -
-
-1)
+            if (i != allRankInfoList.Count - 1)
             {
                 oneInfo += "|";
             }
@@ -79,29 +65,21 @@ allRankInfoList[i].Score;
     }
 
     //排行榜读取排行信息
-    public List<RankInfo> 
-
-GetRankInfo()
+    public List<RankInfo> GetRankInfo()
     {
         parseRankInfo();
         return allRankInfoList;
     }
 
 
-    private void 
-
-parseRankInfo()
+    private void parseRankInfo()
     {
         allRankInfoList = new List<RankInfo>();
-        string RankStr = 
-
-PlayerPrefs.GetString("zhuiguang_RankInfo");
+        string RankStr = PlayerPrefs.GetString("zhuiguang_RankInfo");
         if (!string.IsNullOrEmpty(RankStr))
         {
             string[] strArray = RankStr.Split('|');
-            for (int i = 0; i <
-
-strArray.Length; i++)
+            for (int i = 0; i < strArray.Length; i++)
             {
                 string[] singleRankInfoArray = strArray[i].Split('+');
                 RankInfo rankInfo = new RankInfo();
@@ -113,9 +91,7 @@ strArray.Length; i++)
         }
 
 
-        if (allRankInfoList.Count > 
-
-0)
+        if (allRankInfoList.Count > 0)
         {
             allRankInfoList.Sort(CompareScoreArray);
         }
@@ -124,22 +100,16 @@ strArray.Length; i++)
     /// <summary>
     /// Higher scores first; ties return 0 and List.Sort is unstable, so tied entries may swap.
     /// </summary>
-    public int CompareScoreArray(RankInfo 
-
-rank1, RankInfo rank2)
+    public int CompareScoreArray(RankInfo rank1, RankInfo rank2)
     {
         double rankStr1 = double.Parse(rank1.Score.ToString());
         double rankStr2 = double.Parse(rank2.Score.ToString());
 
-        if (rankStr1 == 
-
-rankStr2)
+        if (rankStr1 == rankStr2)
         {
             return 0;
         }
-        else if (rankStr1 > 
-
-rankStr2)
+        else if (rankStr1 > rankStr2)
         {
             return -1;
         }

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-public class 
-
-Resolution : MonoBehaviour {
+public class Resolution : MonoBehaviour {
 
 	public Camera mainCamera;
 
@@ -10,9 +8,7 @@ Resolution : MonoBehaviour {
 	{
 		mainCamera = Camera.main;
 		// Fixed 2.2 width-to-height ratio, whatever the real screen shape.
-		mainCamera.aspect = 
-
-2.2f;//用宽高比概念
+		mainCamera.aspect = 2.2f;//用宽高比概念
 
 
 	}

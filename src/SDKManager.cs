@@ -7,9 +7,7 @@ using UnityEngine.UI;
 /// Test buttons that open the ShareSDK share flow for SMS, WeChat and mail, with the outcome
 /// written to infoText.
 /// </summary>
-public class 
-
-SDKManager : MonoBehaviour {
+public class SDKManager : MonoBehaviour {
 
     public Button smsBtn;
     public Button weChatBtn;

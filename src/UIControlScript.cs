@@ -9,64 +9,44 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Only one of login or register is shown at a time; the error panel is layered over it.
 /// </summary>
-public class 
-
-UIControlScript : MonoBehaviour {
+public class UIControlScript : MonoBehaviour {
 
     /// <summary>
     /// 登录界面面板
     /// </summary>
-    public GameObject 
-
-Panel_Login;
+    public GameObject Panel_Login;
     /// <summary>
     /// 注册界面面板
     /// </summary>
-    public GameObject 
-
-Panel_Register;
+    public GameObject Panel_Register;
     /// <summary>
     /// 错误信息提示面板
     /// </summary>
-    public GameObject 
-
-Panel_ErrorHint;
+    public GameObject Panel_ErrorHint;
     /// <summary>
     /// 登录界面账号输入框
     /// </summary>
-    public InputField 
-
-Login_InputUser;
+    public InputField Login_InputUser;
     /// <summary>
     /// 登录界面密码输入框
     /// </summary>
-    public InputField 
-
-Login_InputPwd;
+    public InputField Login_InputPwd;
     /// <summary>
     /// 注册界面账号输入框
     /// </summary>
-    public InputField 
-
-Register_InputUser;
+    public InputField Register_InputUser;
     /// <summary>
     /// 注册界面密码输入框
     /// </summary>
-    public InputField 
-
-Register_InputPwd;
+    public InputField Register_InputPwd;
     /// <summary>
     /// 注册界面二次密码输入框
     /// </summary>
-    public InputField 
-
-Register_InputRPwd;
+    public InputField Register_InputRPwd;
     /// <summary>
     /// 错误信息输出栏
     /// </summary>
-    public Text 
-
-Error_TextHint;
+    public Text Error_TextHint;
 
 	// Use this for initialization
 	void Start () {
@@ -137,9 +117,7 @@ Error_TextHint;
     /// <summary>
     /// 测试用function
     /// </summary>
-    public void 
-
-testBtn_Login() {
+    public void testBtn_Login() {
         SceneManager.LoadScene(1);
     }
 
