@@ -28,19 +28,19 @@ namespace QuataBex.NetWork
             {
                 webResponse = (HttpWebResponse)webRequest.GetResponse();
             }
-            catch (WebException httpWebRequest)
+            catch (WebException webException)
             {
-                webResponse = httpWebRequest.Response as HttpWebResponse;
+                webResponse = webException.Response as HttpWebResponse;
                 // 连接失败、超时等没有响应时，返回失败结果
                 if (webResponse == null)
-                    return new JObject { { "code", httpWebRequest.Status.ToString() }, { "msg", httpWebRequest.Message } }.ToString();
+                    return new JObject { { "code", webException.Status.ToString() }, { "msg", webException.Message } }.ToString();
             }
-            Stream httpWebRequesten = webResponse.GetResponseStream();
-            StreamReader streamReader = new StreamReader(httpWebRequesten, Encoding.UTF8);
-            string userData = streamReader.ReadToEnd();
+            Stream responseStream = webResponse.GetResponseStream();
+            StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
+            string result = streamReader.ReadToEnd();
             streamReader.Close();
-            httpWebRequesten.Close();
-            return userData;
+            responseStream.Close();
+            return result;
         }
 
         internal static string HttpPost(string api, string value)
@@ -66,12 +66,12 @@ namespace QuataBex.NetWork
             {
                 response = (HttpWebResponse)request.GetResponse();
             }
-            catch (WebException httpWebRequest)
+            catch (WebException webException)
             {
-                response = httpWebRequest.Response as HttpWebResponse;
+                response = webException.Response as HttpWebResponse;
                 // 连接失败、超时等没有响应时，返回失败结果
                 if (response == null)
-                    return new JObject { { "code", httpWebRequest.Status.ToString() }, { "msg", httpWebRequest.Message } }.ToString();
+                    return new JObject { { "code", webException.Status.ToString() }, { "msg", webException.Message } }.ToString();
             }
 
             using (StreamReader readStream = new StreamReader(response.GetResponseStream(), Encoding.UTF8))

@@ -11,7 +11,7 @@ namespace QuataBex.NetWork
         /// <summary>
         /// 是否存在该键
         /// </summary>
-        internal static bool Exit(string key)
+        internal static bool Exists(string key)
         {
             return PlayerPrefs.HasKey(key);
         }

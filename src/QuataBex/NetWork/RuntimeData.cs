@@ -32,10 +32,10 @@ namespace QuataBex.NetWork
         /// </summary>
         internal void Init()
         {
-            if (PersistenceUtils.Exit("1C31B577726F8F92"))
+            if (PersistenceUtils.Exists("1C31B577726F8F92"))
                 LoadLoginData();
 
-            if (PersistenceUtils.Exit("449C54959C03C3D0"))
+            if (PersistenceUtils.Exists("449C54959C03C3D0"))
                 LoadAuth();
         }
 
