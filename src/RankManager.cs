@@ -102,14 +102,11 @@ public class RankManager {
     /// </summary>
     public int CompareScoreArray(RankInfo rank1, RankInfo rank2)
     {
-        double rankStr1 = double.Parse(rank1.Score.ToString());
-        double rankStr2 = double.Parse(rank2.Score.ToString());
-
-        if (rankStr1 == rankStr2)
+        if (rank1.Score == rank2.Score)
         {
             return 0;
         }
-        else if (rankStr1 > rankStr2)
+        else if (rank1.Score > rank2.Score)
         {
             return -1;
         }

@@ -16,7 +16,6 @@ public class SDKManager : MonoBehaviour {
     public Text infoText;
 
     private ShareSDK ssdk;
-    private ShareContent content;
 
     // Use this for initialization
     void Start ()

@@ -23,7 +23,6 @@ public class massage : MonoBehaviour
     /// Shared across all copies because it is static, so every instance sees the same value.
     /// </summary>
     public static bool isEat;
-    private Sprite foodSprite;
     public int indexs;
     public Sprite[] massageSprites;
     private Transform foodHolder;
@@ -269,9 +268,6 @@ public class massage : MonoBehaviour
     39f, -108f, -343f, 152f, -341f, 169f, -283f};
         // Re-arms the spoken word so Update plays the clip for the new card.
         read = true;
-        // num1 and num2 are computed but not read later in this method.
-        int num1 = FoodMaker.Instance.foodSprites.Length;
-        int num2 = MainUIController.Instance.score / 10;
         // The upper bound of Range is exclusive, so indexs runs from 0 to foodSprites.Length - 1;
         // massageSprites must have at least as many entries.
         indexs = UnityEngine.Random.Range(0,FoodMaker.Instance.foodSprites.Length);
