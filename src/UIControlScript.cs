@@ -152,7 +152,7 @@ public class UIControlScript : MonoBehaviour {
         string rpwd = Register_InputRPwd.text;
 
         //用户名密码符合规范
-        if (countRegular(username) && passwordRegular(pwd))
+        if (accountRegular(username) && passwordRegular(pwd))
         {
             //传递并获取服务器返回值
             if (pwd.Equals(rpwd))
@@ -180,7 +180,7 @@ public class UIControlScript : MonoBehaviour {
         }
         // Set last, so when both formats fail this account message is the one shown; an
         // account-only failure keeps the typed fields.
-        if (!countRegular(username)) {
+        if (!accountRegular(username)) {
             ChangePanel_Error("账号格式不符合规范\n需要2~12位包含数字及字母的账号");
         }
 
@@ -206,13 +206,13 @@ public class UIControlScript : MonoBehaviour {
     /// <summary>
     /// 账户格式正则检查
     /// </summary>
-    /// <returns><c>true</c>, if password regular was countsed, <c>false</c> otherwise.</returns>
-    /// <param name="count">Count.</param>
-    bool countRegular(string count)
+    /// <returns><c>true</c>, if account regular was passed, <c>false</c> otherwise.</returns>
+    /// <param name="account">Account.</param>
+    bool accountRegular(string account)
     {
         // Needs at least one digit and one ASCII letter, 2 to 12 characters in all: "a1" passes,
         // "ab" fails. With Multiline, ^ and $ also match at line breaks.
-        return Regex.IsMatch(count, @"
+        return Regex.IsMatch(account, @"
     ^(?=.*[0-9])                    #必须包含数字
     (?=.*[a-zA-Z])                  #必须包含小写或大写字母
     .{2,12}$                        #至少2个字符，最多12个字符
